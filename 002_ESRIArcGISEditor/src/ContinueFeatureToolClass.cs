@@ -1,0 +1,133 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using ESRI.ArcGIS;
+using esriSystem = ESRI.ArcGIS.esriSystem;
+using esriSystemUI = ESRI.ArcGIS.SystemUI;
+using ESRI.ArcGIS.Geodatabase;
+using ESRI.ArcGIS.Geometry;
+
+namespace ESRI.ArcGIS.Editor
+{
+	[ComImport]
+	[Guid("2B303C18-4441-47B0-A9C6-605F110744DB")]
+	[ClassInterface(ClassInterfaceType.None)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
+	public class ContinueFeatureToolClass : ContinueFeatureTool, esriSystemUI.ITool, esriSystemUI.ICommand, IShapeConstructorTool
+	{
+		#region ITool Members
+
+		public virtual extern int Cursor
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: ComAliasName("esriSystem.OLE_HANDLE")]
+			get;
+		}
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnMouseDown([In] int button, [In] int shift, [In] int x, [In] int y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnMouseMove([In] int button, [In] int shift, [In] int x, [In] int y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnMouseUp([In] int button, [In] int shift, [In] int x, [In] int y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnDblClick();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnKeyDown([In] int keyCode, [In] int shift);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnKeyUp([In] int keyCode, [In] int shift);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern bool OnContextMenu([In] int x, [In] int y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void Refresh([In] [ComAliasName("esriSystem.OLE_HANDLE")] int hdc);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern bool Deactivate();
+
+		#endregion
+
+		#region ICommand Members
+
+		public virtual extern bool Enabled
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			get;
+		}
+
+		public virtual extern bool Checked
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			get;
+		}
+
+		public virtual extern string Name
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		public virtual extern string Caption
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		public virtual extern string Tooltip
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		public virtual extern string Message
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		public virtual extern string HelpFile
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		public virtual extern int HelpContextID
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			get;
+		}
+
+		public virtual extern int Bitmap
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: ComAliasName("esriSystem.OLE_HANDLE")]
+			get;
+		}
+
+		public virtual extern string Category
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnCreate([In] [MarshalAs(UnmanagedType.IDispatch)] object Hook);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void OnClick();
+
+		#endregion
+	}
+}
