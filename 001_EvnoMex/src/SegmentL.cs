@@ -143,7 +143,7 @@ namespace EvnoMex
             PointL[] Piout = new PointL[n - o];
             kX = new int[n - o];
             kY = new int[n - o];
-            if (n - o > 1)
+            if (n - o > 0)
             {
                 Piout[n - o - 1] = p1;
                 kX[n - o - 1] = kXf;

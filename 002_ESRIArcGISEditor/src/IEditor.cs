@@ -18,6 +18,7 @@ namespace ESRI.ArcGIS.Editor
         void StartEditing([MarshalAs(UnmanagedType.Interface), In] IWorkspace workspace);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void StopEditing([In] bool saveChanges);
+        esriEditState EditState { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         bool HasEdits();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

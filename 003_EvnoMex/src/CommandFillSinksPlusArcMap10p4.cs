@@ -252,7 +252,7 @@ namespace EvnoMex
             //      at desired folder
             //
             _logfile = new Log();
-            _logfile.Open(filePathSe, fileNameWe, "Log file created by FillSinksPlus");
+            _logfile.Open(filePathSe, Path.GetFileNameWithoutExtension(fileNameWe), "Log file created by FillSinksPlus");
             //
             // read raster header file 
             //

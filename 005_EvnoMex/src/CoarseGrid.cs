@@ -33,6 +33,12 @@ namespace EvnoMex
         public int[,] SearchP1;
         public int[,] SearchP2;
 
+        // Default arrangement: counts from the square root of the fine counts (optionCellSize = 0), coarse cells
+        // of at least 10 fine cells, overlapping by one fine cell so that changes cross their borders, simple search order
+        public CoarseGrid(long nFX, long nFY) : this(nFX, nFY, 0, 10, 1, 0)
+        {
+        }
+
         public CoarseGrid(long nFX, long nFY, int optionCellSize, int refCellSize, int nOverlap, int optionSearchPattern)
         {
             nX = findNumberOfCoarseCells(nFX, optionCellSize, refCellSize, nOverlap);
