@@ -1,11 +1,12 @@
 // The host's part, as ArcMap does it: a map with a layer for each file named on the command line
-// (.tif rasters), an edit session when --edit is given, then the add-in command is created,
+// (.tif rasters, .shp point and polyline shapefiles), an edit session when --edit is given, then the add-in command is created,
 // OnCreate with the application and, if enabled, OnClick; at the end the map's layers are printed.
 using System;
 using System.IO;
 using ArcMapStandIn;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.DataSourcesRaster;
+using ESRI.ArcGIS.Geodatabase;
 using EvnoMex;
 
 public static class Program
@@ -35,8 +36,14 @@ public static class Program
                 layer.CreateFromDataset(workspace.OpenRasterDataset(Path.GetFileName(path)));
                 application.MxDocument.Map.AddLayer(layer);
             }
+            else if (path.EndsWith(".shp", StringComparison.OrdinalIgnoreCase))
+                application.MxDocument.Map.AddLayer(new FeatureLayerClass
+                {
+                    FeatureClass = new ShapefileFeatureClass(path),
+                    Name = Path.GetFileNameWithoutExtension(path)
+                });
             else
-                throw new ArgumentException("Not a layer file (.tif): " + arg);
+                throw new ArgumentException("Not a layer file (.tif or .shp): " + arg);
         }
         CommandFillSinksPlusArcMap10p4 command = new CommandFillSinksPlusArcMap10p4();
         command.OnCreate(application);

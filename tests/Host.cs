@@ -57,10 +57,12 @@ static class Host
                     form.DialogResult = answer == null ? DialogResult.OK : answer(message);
                 }
                 else if (form.GetType().Name == "FormFillSinksPlus")
-                {
-                    if (dialog != null) dialog(form);
-                    else Click(form, "button_fill");
-                }
+                    // posted, so that the message boxes it opens are answered by later ticks
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        if (dialog != null) dialog(form);
+                        else Click(form, "button_fill");
+                    }));
             }
         };
         timer.Start();

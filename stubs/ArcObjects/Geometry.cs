@@ -2,6 +2,8 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using ProjNet.CoordinateSystems;
+using ProjNet.CoordinateSystems.Transformations;
 
 namespace ESRI.ArcGIS.Geometry
 {
@@ -82,9 +84,19 @@ namespace ESRI.ArcGIS.Geometry
             x = X; y = Y;
         }
 
+        /// <summary>
+        /// Converts the coordinates from the point's coordinate system to newReferenceSystem (both .prj WKT) with ProjNET.
+        /// </summary>
         public void Project(ISpatialReference newReferenceSystem)
         {
-            throw new NotSupportedException("Projection between coordinate systems is not supported by this stand-in yet.");
+            CoordinateSystemFactory factory = new CoordinateSystemFactory();
+            ICoordinateTransformation transformation = new CoordinateTransformationFactory().CreateFromCoordinateSystems(
+                factory.CreateFromWkt(((PrjSpatialReference)SpatialReference).Wkt),
+                factory.CreateFromWkt(((PrjSpatialReference)newReferenceSystem).Wkt));
+            double x = X, y = Y;
+            transformation.MathTransform.Transform(ref x, ref y);
+            PutCoords(x, y);
+            SpatialReference = newReferenceSystem;
         }
     }
 
