@@ -45,6 +45,8 @@ public static class Program
             else
                 throw new ArgumentException("Not a layer file (.tif or .shp): " + arg);
         }
+        // ArcMap runs from its install folder: the tool's folder (under Program Files, empty here) is found below it
+        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         CommandFillSinksPlusArcMap10p4 command = new CommandFillSinksPlusArcMap10p4();
         command.OnCreate(application);
         if (command.Enabled) command.OnClick();

@@ -12,7 +12,7 @@ public class FillTests
         // 7 x 6 DEM made with GDAL: a pit of 5, 6 and 7 in a rim of 9, outlet through the no-data cell (6, 3)
         string folder = Host.Folder("dem.tif", "dem.prj");
         string dem = Path.Combine(folder, "dem.tif");
-        var application = Host.Run(null, null, dem);
+        var application = Host.Run(null, null, null, dem);
 
         string filled = Path.Combine(folder, "dem_Filled.tif");
         float[,] z = Dem.Read(dem), we = Dem.Read(filled);
@@ -44,7 +44,7 @@ public class FillTests
         string folder = Host.Folder();
         string dem = Dem.Write(folder, "wide.tif", z, -9999f);
 
-        Host.Run(null, null, dem);
+        Host.Run(null, null, null, dem);
 
         float[,] we = Dem.Read(Path.Combine(folder, "wide_Filled.tif"));
         Assert.InRange(we[105, 2], 9f, 9.5f);

@@ -35,12 +35,19 @@ static class Host
     public static List<string> Messages = new List<string>();
 
     /// <summary>
-    /// Starts the host with args; dialog is called once on the main dialog when it shows (null: Execute is
-    /// clicked), answer gives the reply to each message box from its caption and text (null: OK).
+    /// The tool's dialog of the last run.
     /// </summary>
-    public static ArcMapApplication Run(Action<Form> dialog, Func<string, DialogResult> answer, params string[] args)
+    public static Form Dialog;
+
+    /// <summary>
+    /// Starts the host with args; dialog is called once on the main dialog when it shows (null: Execute is
+    /// clicked), answer gives the reply to each message box from its caption and text (null: OK), about is
+    /// called on each About form (null: closed).
+    /// </summary>
+    public static ArcMapApplication Run(Action<Form> dialog, Func<string, DialogResult> answer, Action<Form> about, params string[] args)
     {
         Messages = new List<string>();
+        Dialog = null;
         HashSet<Form> seen = new HashSet<Form>();
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
@@ -57,11 +64,20 @@ static class Host
                     form.DialogResult = answer == null ? DialogResult.OK : answer(message);
                 }
                 else if (form.GetType().Name == "FormFillSinksPlus")
+                {
+                    Dialog = form;
                     // posted, so that the message boxes it opens are answered by later ticks
                     form.BeginInvoke((Action)(() =>
                     {
                         if (dialog != null) dialog(form);
                         else Click(form, "button_fill");
+                    }));
+                }
+                else if (form.GetType().Name == "FormAbout")
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        if (about != null) about(form);
+                        form.Close();
                     }));
             }
         };
@@ -80,6 +96,11 @@ static class Host
     public static T Control<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true).Single();
+    }
+
+    public static void Menu(Form form, string item)
+    {
+        form.Controls.OfType<MenuStrip>().Single().Items.Find(item, true).Single().PerformClick();
     }
 
     public static void Click(Form form, string button)

@@ -43,7 +43,7 @@ public class JobTests
     {
         string folder = Host.Folder("dem.tif", "dem.prj");
         string dem = Path.Combine(folder, "dem.tif");
-        var application = Host.Run(form => { Host.Control<CheckBox>(form, "checkBox_FillDepth").Checked = true; Host.Click(form, "button_fill"); }, null, dem);
+        var application = Host.Run(form => { Host.Control<CheckBox>(form, "checkBox_FillDepth").Checked = true; Host.Click(form, "button_fill"); }, null, null, dem);
 
         float[,] z = Dem.Read(dem), we = Dem.Read(Path.Combine(folder, "dem_Filled.tif")), wd = Dem.Read(Path.Combine(folder, "dem_FillDepth.tif"));
         Assert.Equal(we[2, 2] - z[2, 2], wd[2, 2], 4);
@@ -59,7 +59,7 @@ public class JobTests
         string folder = Host.Folder();
         string dem = Valley(folder);
         string drains = Shp.Points(folder, "drains", null, X(2), Y(4), 400000, 4000035);
-        var application = Host.Run(Choose("comboBox_DrainShp", 1, f => Host.Control<RadioButton>(f, "radioButton_DrainOp0").Checked = true), null, dem, drains);
+        var application = Host.Run(Choose("comboBox_DrainShp", 1, f => Host.Control<RadioButton>(f, "radioButton_DrainOp0").Checked = true), null, null, dem, drains);
 
         float[,] mod = Dem.Read(Path.Combine(folder, "valley_Modified.tif")), we = Dem.Read(Path.Combine(folder, "valley_Filled.tif"));
         Assert.Equal(1, Enumerable.Range(0, 80).Count(k => mod[k % 10, k / 10] == -9999f));
@@ -77,7 +77,7 @@ public class JobTests
         string folder = Host.Folder();
         string dem = Valley(folder);
         string drains = Shp.Points(folder, "drains", null, X(2), Y(4));
-        Host.Run(Choose("comboBox_DrainShp", 1, f => Host.Control<RadioButton>(f, "radioButton_DrainOp1").Checked = true), null, dem, drains);
+        Host.Run(Choose("comboBox_DrainShp", 1, f => Host.Control<RadioButton>(f, "radioButton_DrainOp1").Checked = true), null, null, dem, drains);
 
         float[,] we = Dem.Read(Path.Combine(folder, "valley_Filled.tif"));
         Assert.Equal(7f, we[2, 4]);
@@ -94,7 +94,7 @@ public class JobTests
             new[] { X(4), Y(4), X(6), Y(4) },   // through the embankment: minimum 5 at (6, 4)
             new[] { X(6), Y(2), X(6), Y(3) },   // touches the first: takes its minimum
             new[] { X(2), Y(2), X(3), Y(2) });  // apart: its own minimum, 12
-        Host.Run(Choose("comboBox_CulvertShp", 1), null, dem, culverts);
+        Host.Run(Choose("comboBox_CulvertShp", 1), null, null, dem, culverts);
 
         float[,] mod = Dem.Read(Path.Combine(folder, "valley_Modified.tif")), we = Dem.Read(Path.Combine(folder, "valley_Filled.tif"));
         Assert.Equal(new[] { 5f, 10f, 5f }, new[] { mod[4, 4], mod[5, 4], mod[6, 4] });
@@ -106,7 +106,7 @@ public class JobTests
         folder = Host.Folder();
         dem = Valley(folder);
         culverts = Shp.Lines(folder, "culverts", null, new[] { X(4), Y(4), X(6), Y(4) });
-        Host.Run(Choose("comboBox_CulvertShp", 1, f => Host.Control<TextBox>(f, "textBox_maxBurnDepth").Text = "20"), null, dem, culverts);
+        Host.Run(Choose("comboBox_CulvertShp", 1, f => Host.Control<TextBox>(f, "textBox_maxBurnDepth").Text = "20"), null, null, dem, culverts);
         mod = Dem.Read(Path.Combine(folder, "valley_Modified.tif"));
         we = Dem.Read(Path.Combine(folder, "valley_Filled.tif"));
         Assert.Equal(5f, mod[5, 4]);
@@ -127,7 +127,7 @@ public class JobTests
             Host.Control<RadioButton>(form, "radioButton_DrainOp0").Checked = true;
             Host.Control<ComboBox>(form, "comboBox_CulvertShp").SelectedIndex = 1;
             Host.Click(form, "button_fill");
-        }, null, dem, drains, culverts);
+        }, null, null, dem, drains, culverts);
 
         float[,] mod = Dem.Read(Path.Combine(folder, "valley_Modified.tif"));
         Assert.Equal(-9999f, mod[2, 4]);
@@ -146,12 +146,12 @@ public class JobTests
             for (int y = 1; y < 5; y++) previous[x, y] = 9.5f;
         previous[2, 2] = 8.5f;
         string prev = Dem.Write(folder, "prev.tif", previous, -9999f);
-        Host.Run(Choose("comboBox_PreviousFilled", 2), null, dem, prev);
+        Host.Run(Choose("comboBox_PreviousFilled", 2), null, null, dem, prev);
         Assert.Equal(8.5f, Dem.Read(Path.Combine(folder, "dem_Filled.tif"))[2, 2]);
         Assert.Contains(Host.Messages, m => m.StartsWith("Warning message: Use this starting point option"));
 
         string small = Dem.Write(folder, "small.tif", new float[5, 5], -9999f);
-        Host.Run(Choose("comboBox_PreviousFilled", 2), null, dem, small);
+        Host.Run(Choose("comboBox_PreviousFilled", 2), null, null, dem, small);
         Assert.InRange(Dem.Read(Path.Combine(folder, "dem_Filled0.tif"))[2, 2], 9f, 9.01f);
         Assert.Contains(Host.Messages, m => m.StartsWith("Error Message: Error in the raster dimensions"));
     }
