@@ -11,10 +11,16 @@ static class Host
 {
     public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 
+    /// <summary>
+    /// The usage database that tests/run sets up; only the usage tests track to it, the others run with no setting.
+    /// </summary>
+    public static readonly string UsageDb = Environment.GetEnvironmentVariable("EVNOMEX_USAGE_DB");
+
     static Host()
     {
         // the log is shown with the stand-in text viewer of stubs/bin
         Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "stubs", "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+        Environment.SetEnvironmentVariable("EVNOMEX_USAGE_DB", null);
     }
 
     /// <summary>
@@ -45,6 +51,14 @@ static class Host
     /// called on each About form (null: closed).
     /// </summary>
     public static ArcMapApplication Run(Action<Form> dialog, Func<string, DialogResult> answer, Action<Form> about, params string[] args)
+    {
+        return Play(dialog, answer, about, () => Program.Start(args));
+    }
+
+    /// <summary>
+    /// Runs run while playing the user at the forms it shows, as Run does.
+    /// </summary>
+    public static T Play<T>(Action<Form> dialog, Func<string, DialogResult> answer, Action<Form> about, Func<T> run)
     {
         Messages = new List<string>();
         Dialog = null;
@@ -84,7 +98,7 @@ static class Host
         timer.Start();
         try
         {
-            return Program.Start(args);
+            return run();
         }
         finally
         {

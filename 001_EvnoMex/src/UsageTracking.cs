@@ -32,7 +32,8 @@ namespace EvnoMex
 			this.toolName= toolName0;
 			this.csvFileDir= csvFileDir0;
 
-			string connectionString= "server=db.example;uid=root;pwd=<password>;database=tut;default command timeout=2;";
+			// the setting EVNOMEX_USAGE_DB (an environment variable) points the tracking at another server
+			string connectionString= Environment.GetEnvironmentVariable("EVNOMEX_USAGE_DB") ?? "server=db.example;uid=root;pwd=<password>;database=tut;default command timeout=2;";
 			conn = new MySqlConnection();
 			conn.ConnectionString = connectionString;
 
@@ -330,7 +331,7 @@ namespace EvnoMex
 		private bool GetToolDateTime()
 		{
 			this.version= new DateTime();
-			this.toolID= 0;
+			byte toolID= 0;
 			bool ok= true;
 
 			if (this.toolName.Length > 0)
@@ -350,10 +351,10 @@ namespace EvnoMex
 						this.errorMessage= "";
 						while (dataReader.Read())
 						{
-							if(this.toolID== 0)
+							if(toolID== 0)
 							{
 								this.version= dataReader.GetDateTime("date");
-								this.toolID++;
+								toolID++;
 								if(okDebug)
 									MessageBox.Show( "Tool Name= " + this.toolName + " with Date= " + this.version.ToString(), "Debug Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
 							}
@@ -363,7 +364,7 @@ namespace EvnoMex
 								this.errorMessage= this.errorMessage + "Error: Duplicated ToolID " + dataReader.GetInt32("id").ToString();
 							}
 						}
-						ok= (this.toolID == 0) ? false : true;
+						ok= (toolID == 0) ? false : true;
 						if(okDebug &&( !ok ) )
 							MessageBox.Show( "toolName= " +this.toolName + " not found in Table => need to be added!", "Debug Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
 						if(okDebug &&( this.errorMessage.Length > 0 ) )

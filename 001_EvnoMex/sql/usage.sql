@@ -1,0 +1,20 @@
+-- Usage database of UsageTracking (MySQL/MariaDB): the tables and columns its queries read and write.
+CREATE TABLE IF NOT EXISTS macaddress (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(32) NOT NULL,
+  user VARCHAR(255) NULL
+);
+
+CREATE TABLE IF NOT EXISTS tools (
+  id TINYINT UNSIGNED NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(64) NOT NULL,
+  date DATETIME NOT NULL DEFAULT '2015-01-01 00:00:00'
+);
+
+CREATE TABLE IF NOT EXISTS toolsusage (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  macid INT NOT NULL,
+  toolid TINYINT UNSIGNED NOT NULL,
+  days2015 INT NOT NULL,
+  executed INT NOT NULL
+);
