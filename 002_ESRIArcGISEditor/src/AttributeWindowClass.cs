@@ -23,5 +23,10 @@ namespace ESRI.ArcGIS.Editor
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Shutdown();
+
+        public virtual extern event IAttributeWindowEvents_OnSelectionChangedEventHandler OnSelectionChanged;
+        public virtual extern event IAttributeWindowEvents_OnActivateEventHandler OnActivate;
+        public virtual extern event IAttributeWindowEvents_OnDeactivateEventHandler OnDeactivate;
+        public virtual extern event IAttributeWindowEvents_OnPositionChangedEventHandler OnPositionChanged;
     }
 }

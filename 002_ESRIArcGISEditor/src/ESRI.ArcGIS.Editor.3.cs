@@ -67,6 +67,8 @@ namespace ESRI.ArcGIS.Editor
         public virtual extern void OnDelete([In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IObject obj);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void OnChange([In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IObject obj);
+
+        public virtual extern event ISelectionEvents_SelectionChangedEventHandler SelectionChanged;
     }
 
     [ComImport, Guid("5E81B7CA-CE16-11D0-802D-0000F8037368"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]

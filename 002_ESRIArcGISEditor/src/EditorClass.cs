@@ -57,6 +57,8 @@ namespace ESRI.ArcGIS.Editor {
         extern ESRI.ArcGIS.Framework.AppRef IEditor2.Parent {[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
             get;}
 
+        extern ESRI.ArcGIS.Editor.esriEditState IEditor.EditState {[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;}
+
         extern ESRI.ArcGIS.Editor.esriEditState IEditor2.EditState {[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;}
 
         extern ESRI.ArcGIS.Carto.IMap IEditor2.Map {[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -377,6 +379,8 @@ namespace ESRI.ArcGIS.Editor {
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public extern virtual string get_Name();
 
+        extern string ESRI.ArcGIS.esriSystem.IExtension.Name {[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] get;}
+
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public extern virtual void Startup([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object initializationData);
 
@@ -540,5 +544,40 @@ namespace ESRI.ArcGIS.Editor {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
         public extern virtual ESRI.ArcGIS.Geodatabase.IFeatureConstruction InitializeFeatureConstruction();
+
+        public virtual extern event IEditEvents_OnSelectionChangedEventHandler OnSelectionChanged;
+        public virtual extern event IEditEvents_OnCurrentLayerChangedEventHandler OnCurrentLayerChanged;
+        public virtual extern event IEditEvents_OnCurrentTaskChangedEventHandler OnCurrentTaskChanged;
+        public virtual extern event IEditEvents_OnSketchModifiedEventHandler OnSketchModified;
+        public virtual extern event IEditEvents_OnSketchFinishedEventHandler OnSketchFinished;
+        public virtual extern event IEditEvents_AfterDrawSketchEventHandler AfterDrawSketch;
+        public virtual extern event IEditEvents_OnStartEditingEventHandler OnStartEditing;
+        public virtual extern event IEditEvents_OnStopEditingEventHandler OnStopEditing;
+        public virtual extern event IEditEvents_OnConflictsDetectedEventHandler OnConflictsDetected;
+        public virtual extern event IEditEvents_OnUndoEventHandler OnUndo;
+        public virtual extern event IEditEvents_OnRedoEventHandler OnRedo;
+        public virtual extern event IEditEvents_OnCreateFeatureEventHandler OnCreateFeature;
+        public virtual extern event IEditEvents_OnChangeFeatureEventHandler OnChangeFeature;
+        public virtual extern event IEditEvents_OnDeleteFeatureEventHandler OnDeleteFeature;
+        public virtual extern event IEditEvents2_OnCurrentZChangedEventHandler OnCurrentZChanged;
+        public virtual extern event IEditEvents2_OnVertexMovedEventHandler OnVertexMoved;
+        public virtual extern event IEditEvents2_OnVertexAddedEventHandler OnVertexAdded;
+        public virtual extern event IEditEvents2_OnVertexDeletedEventHandler OnVertexDeleted;
+        public virtual extern event IEditEvents2_BeforeStopEditingEventHandler BeforeStopEditing;
+        public virtual extern event IEditEvents2_OnAbortEventHandler OnAbort;
+        public virtual extern event IEditEvents2_OnStartOperationEventHandler OnStartOperation;
+        public virtual extern event IEditEvents2_BeforeStopOperationEventHandler BeforeStopOperation;
+        public virtual extern event IEditEvents2_OnStopOperationEventHandler OnStopOperation;
+        public virtual extern event IEditEvents2_OnSaveEditsEventHandler OnSaveEdits;
+        public virtual extern event IEditEvents3_BeforeDrawSketchEventHandler BeforeDrawSketch;
+        public virtual extern event IEditEvents4_OnUseGroundToGridChangedEventHandler OnUseGroundToGridChanged;
+        public virtual extern event IEditEvents4_OnAngularCorrectionOffsetChangedEventHandler OnAngularCorrectionOffsetChanged;
+        public virtual extern event IEditEvents4_OnDistanceCorrectionFactorChangedEventHandler OnDistanceCorrectionFactorChanged;
+        public virtual extern event IEditEvents5_OnCurrentTemplateChangedEventHandler OnCurrentTemplateChanged;
+        public virtual extern event IEditEvents5_OnTemplatesRemovedEventHandler OnTemplatesRemoved;
+        public virtual extern event IEditEvents5_OnTemplatesAddedEventHandler OnTemplatesAdded;
+        public virtual extern event IEditEvents5_OnTemplateModifiedEventHandler OnTemplateModified;
+        public virtual extern event IEditEvents5_OnVertexSelectionChangedEventHandler OnVertexSelectionChanged;
+        public virtual extern event IEditEvents5_OnShapeConstructorChangedEventHandler OnShapeConstructorChanged;
     }
 }

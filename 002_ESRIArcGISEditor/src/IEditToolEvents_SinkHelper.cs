@@ -6,7 +6,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using ESRI.ArcGIS.Carto;
-using ESRI.ArcGIS.CartoUI;
 using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Editor;
 using ESRI.ArcGIS.esriSystem;

@@ -53,6 +53,7 @@ namespace ArcMapStandIn
             EditState = esriEditState.esriStateNotEditing;
         }
 
+        public string Name { get { throw new NotSupportedException(); } }
         public bool HasEdits() { throw new NotSupportedException(); }
         public void StartOperation() { throw new NotSupportedException(); }
         public void AbortOperation() { throw new NotSupportedException(); }

@@ -20,6 +20,7 @@ namespace ESRI.ArcGIS.esriSystem
 
     public interface IExtension
     {
+        string Name { get; }
     }
 }
 
