@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Editor;
+using ESRI.ArcGIS.GeoDatabaseUI;
 using Xunit;
 
 /// <summary>
@@ -26,13 +27,18 @@ public class EventProviderTests
         public void EnumConnections(out IEnumConnections ppEnum) { throw new NotSupportedException(); }
     }
 
-    [Fact]
-    public void AddingAHandlerAdvisesASinkThatRaisesItAndRemovingUnadvises()
+    // the provider that the runtime joins to an _Event interface, on the source
+    static T Provider<T>(Source source)
     {
-        // the provider that the runtime joins to the _Event interface
-        Type provider = ((ComEventInterfaceAttribute)Attribute.GetCustomAttribute(typeof(ISelectionEvents_Event), typeof(ComEventInterfaceAttribute))).EventProvider;
+        Type provider = ((ComEventInterfaceAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(ComEventInterfaceAttribute))).EventProvider;
+        return (T)Activator.CreateInstance(provider, source);
+    }
+
+    [Fact]
+    public void EditorProviderAddingAHandlerAdvisesASinkThatRaisesItAndRemovingUnadvises()
+    {
         Source source = new Source();
-        ISelectionEvents_Event events = (ISelectionEvents_Event)Activator.CreateInstance(provider, source);
+        ISelectionEvents_Event events = Provider<ISelectionEvents_Event>(source);
         int first = 0, second = 0;
         ISelectionEvents_SelectionChangedEventHandler h1 = () => first++, h2 = () => second++;
 
@@ -49,5 +55,31 @@ public class EventProviderTests
 
         ((IDisposable)events).Dispose();
         Assert.Empty(source.Sinks);
+    }
+
+    [Fact]
+    public void GeoDatabaseUIProviderAddingAHandlerAdvisesASinkThatRaisesItAndRemovingUnadvises()
+    {
+        Source source = new Source();
+        IVersionManagerEvents_Event events = Provider<IVersionManagerEvents_Event>(source);
+        IVersion created = null, seen = null;
+        IVersionManagerEvents_OnVersionCreatedEventHandler handler = v => created = v, other = v => seen = v;
+
+        events.OnVersionCreated += handler;
+        events.OnVersionCreated += other;
+        IVersion version = new Version();
+        foreach (object sink in source.Sinks.Values) ((IVersionManagerEvents)sink).OnVersionCreated(version);
+        Assert.Same(version, created);
+
+        // the last removal also releases the connection point, which only a COM object allows
+        events.OnVersionCreated -= handler;
+        Assert.Single(source.Sinks);
+        created = null;
+        foreach (object sink in source.Sinks.Values) ((IVersionManagerEvents)sink).OnVersionCreated(version);
+        Assert.Equal((null, version), (created, seen));
+    }
+
+    class Version : IVersion
+    {
     }
 }

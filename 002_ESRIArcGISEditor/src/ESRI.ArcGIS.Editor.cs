@@ -186,6 +186,12 @@ namespace ESRI.ArcGIS.Editor
 			set;
 		}
 
+		extern bool ESRI.ArcGIS.Framework.IComPropertyPage.IsPageDirty
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+
 		extern bool ESRI.ArcGIS.Framework.IComPropertyPage2.IsPageDirty
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -4,27 +4,10 @@
  * Finalize: every sink helper still advised is unadvised with its cookie, and the connection point is
  * let go, as after the last remove_ call.
  */
-using System.Collections;
-using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
-
 #pragma warning disable 465 // a method named Finalize, as Dispose calls it
 
 namespace ESRI.ArcGIS.Editor
 {
-    static class EventProviderCleanup
-    {
-        internal static void Release(ref IConnectionPoint connectionPoint, ref ArrayList sinkHelpers)
-        {
-            if (connectionPoint == null) return;
-            foreach (object sinkHelper in sinkHelpers)
-                connectionPoint.Unadvise((int)sinkHelper.GetType().GetField("m_dwCookie").GetValue(sinkHelper));
-            if (Marshal.IsComObject(connectionPoint)) Marshal.ReleaseComObject(connectionPoint);
-            connectionPoint = null;
-            sinkHelpers = null;
-        }
-    }
-
     internal sealed partial class IEditEvents_EventProvider
     {
         event IEditEvents_OnSelectionChangedEventHandler IEditEvents_Event.OnSelectionChanged { add { add_OnSelectionChanged(value); } remove { remove_OnSelectionChanged(value); } }

@@ -9,7 +9,7 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
     using ESRI.ArcGIS.Display;
     using ESRI.ArcGIS.Geodatabase;
     using ESRI.ArcGIS.Geometry;
-    using ESRI.ArcGIS.System;
+    using ESRI.ArcGIS.esriSystem;
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in declarations (ArcGIS can't be had here) of ArcObjects types that the interop declarations of 002 use
+// Stand-in declarations (ArcGIS can't be had here) of ArcObjects types that the interop declarations of 002 and 004 use
 // and no file holds, written from what those files say of them: only the members they implement or call.
 
 using System;
@@ -40,10 +40,12 @@ namespace ESRI.ArcGIS.Framework
     {
         void Deactivate();
         void Apply();
+        bool IsPageDirty { get; }
+        void Cancel();
     }
     public interface IComPropertyPage2
     {
-         string Title { get; set; }
+        string Title { get; set; }
         int Priority { get; set; }
         int Width { get; }
         int Height { get; }
@@ -64,7 +66,7 @@ namespace ESRI.ArcGIS.Framework
     public interface IPropertyPage { }
     public interface IPropertyPageContext
     {
-         int Priority { get; }
+        int Priority { get; }
         void Cancel();
     }
     public interface IPropertyPageSite { }
@@ -112,4 +114,10 @@ namespace ESRI.ArcGIS.esriSystem
     public struct _ULARGE_INTEGER { }
     public enum esriDrawPhase { }
     public struct tagRECT { }
+}
+
+namespace stdole
+{
+    public interface IFont { }
+    public interface IFontDisp { }
 }
