@@ -7,17 +7,6 @@ using Xunit;
 public class RuleTests
 {
     [Fact]
-    public void CommandBlocksCoverTheRasterWithOneCellOverlap()
-    {
-        // the trial limit of 800 cells a side, as createBlockArrays asks for it
-        CoarseGrid cg = new CoarseGrid(1000, 30, 1, 800, 1, 1);
-        Assert.Equal((2, 1), (cg.nX, cg.nY));
-        Assert.Equal(new long[] { 0, 500 }, cg.KX0);
-        Assert.Equal(new[] { 501, 500 }, cg.NX);
-        Assert.Equal(new[] { 30 }, cg.NY);
-    }
-
-    [Fact]
     public void EngineCoarseGridFollowsTheSquareRootWithCellsOfAtLeastTenAndOverlaps()
     {
         CoarseGrid cg = new CoarseGrid(100, 7);

@@ -253,7 +253,7 @@ namespace EvnoMex
               AddP(kSEn, _dP_Xp);
             }
 
-            if (kY > 0)
+            if (kY < _nY - 1)
             {
               kSEn = kSE + _dkn[1];  //   _dkXn[1]= 1; _dkYn[1]= 1; _dn[1]= 2; _dP[1]= _dP_XpYp;
               if (_SE[kSEn] != _fdv)
@@ -263,7 +263,7 @@ namespace EvnoMex
               }
             }
 
-            if (kY < _nY - 1)
+            if (kY > 0)
             {
               kSEn = kSE + _dkn[7];  //   _dkXn[7]= 1; _dkYn[7]= -1; _dn[7]= 128; _dP[7]= _dP_XpYm;
               if (_SE[kSEn] != _fdv)
@@ -284,7 +284,7 @@ namespace EvnoMex
               AddP(kSEn, _dP_Xm);
             }
 
-            if (kY > 0)
+            if (kY < _nY - 1)
             {
               kSEn = kSE + _dkn[3];  //   _dkXn[3]= -1; _dkYn[3]= 1; _dn[3]= 8; _dP[3]= _dP_XmYp;
               if (_SE[kSEn] != _fdv)
@@ -294,7 +294,7 @@ namespace EvnoMex
               }
             }
 
-            if (kY < _nY - 1)
+            if (kY > 0)
             {
               kSEn = kSE + _dkn[5];  //   _dkXn[5]= -1; _dkYn[5]= -1; _dn[5]= 32; _dP[5]= _dP_XmYm;
               if (_SE[kSEn] != _fdv)
@@ -306,7 +306,7 @@ namespace EvnoMex
 
           }
 
-          if (kY > 0)  //there is cell in y+1-direction
+          if (kY < _nY - 1)  //there is cell in y+1-direction
           {
             kSEn = kSE + _dkn[2];   //   _dkXn[2]= 0; _dkYn[2]= 1; _dn[2]= 4; _dP[2]= _dP_Yp;
             if (_SE[kSEn] != _fdv)
@@ -316,7 +316,7 @@ namespace EvnoMex
             }
           }  //we don't have to add cells in y+1-direction, because the loop will find them as neighbor in y-1-direction
 
-          if (kY < _nY - 1)  //there is cell in y-1-direction
+          if (kY > 0)  //there is cell in y-1-direction
           {
             kSEn = kSE + _dkn[6];   //   _dkXn[6]= 0; _dkYn[6]= -1; _dn[6]= 64; _dP[6]= _dP_Ym;
             if (_SE[kSEn] != _fdv)
