@@ -24,8 +24,7 @@ static class Dem
 
     public static float[,] Read(string path)
     {
-        IRaster raster = ((IRasterWorkspace)new RasterWorkspaceFactoryClass().OpenFromFile(Path.GetDirectoryName(path), 0))
-            .OpenRasterDataset(Path.GetFileName(path)).CreateDefaultRaster();
+        IRaster raster = Open(path);
         IRasterProps props = (IRasterProps)raster;
         IPnt size = new PntClass();
         size.SetCoords(props.Width, props.Height);
@@ -36,7 +35,12 @@ static class Dem
 
     public static IRasterProps Props(string path)
     {
-        return (IRasterProps)((IRasterWorkspace)new RasterWorkspaceFactoryClass().OpenFromFile(Path.GetDirectoryName(path), 0))
+        return (IRasterProps)Open(path);
+    }
+
+    static IRaster Open(string path)
+    {
+        return ((IRasterWorkspace)new RasterWorkspaceFactoryClass().OpenFromFile(Path.GetDirectoryName(path), 0))
             .OpenRasterDataset(Path.GetFileName(path)).CreateDefaultRaster();
     }
 

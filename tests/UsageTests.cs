@@ -34,19 +34,35 @@ public class UsageTests
     }
 
     /// <summary>
-    /// Runs the host with the usage tracking pointed at server.
+    /// Runs run with the usage tracking pointed at server.
     /// </summary>
-    static void Run(string server, Action<Form> dialog, string dem)
+    static T Tracked<T>(string server, Func<T> run)
     {
         Environment.SetEnvironmentVariable("EVNOMEX_USAGE_DB", server);
         try
         {
-            Host.Run(dialog, m => DialogResult.No, null, dem);
+            return run();
         }
         finally
         {
             Environment.SetEnvironmentVariable("EVNOMEX_USAGE_DB", null);
         }
+    }
+
+    /// <summary>
+    /// Runs the host with the usage tracking pointed at server.
+    /// </summary>
+    static void Run(string server, Action<Form> dialog, string dem)
+    {
+        Tracked(server, () => Host.Run(dialog, m => DialogResult.No, null, dem));
+    }
+
+    /// <summary>
+    /// Starts the usage tracking on the server as the command does, the user answering No to its prompt.
+    /// </summary>
+    static UsageTracking Start(string tool)
+    {
+        return Tracked(Server, () => Host.Play(null, m => DialogResult.No, null, () => new UsageTracking(Mac, tool, ToolFolder)));
     }
 
     static string ToolFolder
@@ -89,23 +105,15 @@ public class UsageTests
         // the tool's file is looked for in the running program's folder: here the test host's
         string tool = Path.GetFileNameWithoutExtension(Application.ExecutablePath);
         DateTime file = File.GetLastWriteTime(Application.ExecutablePath);
-        Environment.SetEnvironmentVariable("EVNOMEX_USAGE_DB", Server);
-        try
-        {
-            UsageTracking tracking = Host.Play(null, null, null, () => new UsageTracking(Mac, tool, ToolFolder));
-            Assert.True(tracking.UpdateToolDateTime(file.AddDays(-1), tool));
-            Host.Play(null, null, null, () => new UsageTracking(Mac, tool, ToolFolder));
-            Assert.Empty(Host.Messages);
+        UsageTracking tracking = Start(tool);
+        Assert.True(tracking.UpdateToolDateTime(file.AddDays(-1), tool));
+        Start(tool);
+        Assert.Empty(Host.Messages);
 
-            Assert.True(tracking.UpdateToolDateTime(file.AddDays(1), tool));
-            Assert.NotNull(Host.Play(null, m => DialogResult.No, null, () => new UsageTracking(Mac, tool, ToolFolder)));
-            Assert.Equal("A new " + tool + " version is available: Would you like to go to the webpage to download and install the latest version?",
-                Host.Messages.Single());
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("EVNOMEX_USAGE_DB", null);
-        }
+        Assert.True(tracking.UpdateToolDateTime(file.AddDays(1), tool));
+        Assert.NotNull(Start(tool));
+        Assert.Equal("A new " + tool + " version is available: Would you like to go to the webpage to download and install the latest version?",
+            Host.Messages.Single());
     }
 
     [Fact]
@@ -116,9 +124,7 @@ public class UsageTests
         Sql("INSERT INTO tools (name) VALUES ('FillSinksPlus'), ('AnotherTool')");
         Sql("INSERT INTO toolsusage (macid, toolid, days2015, executed) VALUES (1, 1, 100, 2), (1, 1, 101, 3), (2, 1, 100, 1), " +
             "(3, 2, 100, 4), (3, 1, 300, 9)");
-        Environment.SetEnvironmentVariable("EVNOMEX_USAGE_DB", Server);
-        UsageTracking tracking = Host.Play(null, m => DialogResult.No, null, () => new UsageTracking(Mac, "FillSinksPlus", ToolFolder));
-        Environment.SetEnvironmentVariable("EVNOMEX_USAGE_DB", null);
+        UsageTracking tracking = Start("FillSinksPlus");
         string[] tools;
         int[] sessions, executions, pcs;
         int pcsTotal;

@@ -1,5 +1,4 @@
 // Stand-in for ArcObjects (ArcGIS can't be had here): geometry members that the add-in calls.
-using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using ProjNet.CoordinateSystems;

@@ -1,7 +1,6 @@
 // Stand-in for ArcObjects (ArcGIS can't be had here): point and polyline shapefiles as feature classes and
 // feature layers, read with NetTopologySuite.IO.Esri.Shapefile; features by 0-based index.
 using System;
-using System.IO;
 using System.Linq;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
