@@ -155,12 +155,23 @@ public class DialogTests
 
         string folder = Host.Folder("dem.tif", "dem.prj");
         string dem = Path.Combine(folder, "dem.tif");
-        var application = Host.Run(form =>
+        byte[] tif = File.ReadAllBytes(dem);
+        // no TIFF at all; a TIFF whose header reads but whose pixel data is cut off, read after the command has
+        // created the (empty) filled raster
+        foreach (var (unreadable, message, created) in new[] {
+            (System.Text.Encoding.ASCII.GetBytes("no raster"), "Error while reading header from the file", false),
+            (tif.Take(450).ToArray(), "Error while reading and writting the files.", true) })
         {
-            File.WriteAllText(dem, "no raster");
-            Host.Click(form, "button_fill");
-        }, null, null, dem);
-        Assert.StartsWith("Error Message: Error while reading header from the file", Host.Messages.Single());
-        Assert.False(File.Exists(Path.Combine(folder, "dem_Filled.tif")));
+            File.WriteAllBytes(dem, tif);
+            var application = Host.Run(form =>
+            {
+                File.WriteAllBytes(dem, unreadable);
+                Host.Click(form, "button_fill");
+            }, null, null, dem);
+            Assert.StartsWith("Error Message: " + message, Host.Messages.Single());
+            Assert.Single(application.MxDocument.Map.Layers);
+            Assert.Equal(created, File.Exists(Path.Combine(folder, "dem_Filled.tif")));
+            if (created) Assert.All(Dem.Read(Path.Combine(folder, "dem_Filled.tif")).Cast<float>(), z => Assert.Equal(0, z));
+        }
     }
 }

@@ -94,9 +94,13 @@ public class UsageTests
         Assert.Equal(Mac + ",FillSinksPlus," + Today + ",1" + Environment.NewLine, File.ReadAllText(usagetmp));
         Assert.Equal(0L, Sql("SELECT COUNT(*) FROM toolsusage"));
 
-        Run(Server, form => Host.Click(form, "buttonAbort"), Path.Combine(folder, "dem.tif"));
+        // a line of another machine copied with it leaves this run under this machine
+        File.AppendAllText(usagetmp, "0A2B4C6D8E1F,FillSinksPlus,4360,1" + Environment.NewLine);
+        Run(Server, null, Path.Combine(folder, "dem.tif"));
         Assert.False(File.Exists(usagetmp));
-        Assert.Equal("1,1," + Today + ",1", Sql("SELECT CONCAT_WS(',', macid, toolid, days2015, executed) FROM toolsusage"));
+        Assert.Equal(Mac + ",0A2B4C6D8E1F", Sql("SELECT GROUP_CONCAT(name ORDER BY id) FROM macaddress"));
+        Assert.Equal("1,1," + Today + ",1;2,1,4360,1;1,1," + Today + ",1",
+            Sql("SELECT GROUP_CONCAT(CONCAT_WS(',', macid, toolid, days2015, executed) ORDER BY id SEPARATOR ';') FROM toolsusage"));
     }
 
     [Fact]

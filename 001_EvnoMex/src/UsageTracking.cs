@@ -521,6 +521,7 @@ namespace EvnoMex
 				{
 					bool[] csvRecorded= new bool[ csvLines.Count ];
 					int nRecorded= 0;
+					string macAddress0= this.macAddress, toolName0= this.toolName;
 					for(int i= 0; i < csvLines.Count; i++)
 					{
 						string[] lineVals= csvLines[i].Split(',');
@@ -537,6 +538,8 @@ namespace EvnoMex
 						}
 						if(csvRecorded[i]) nRecorded++;
 					}
+					this.macAddress= macAddress0;
+					this.toolName= toolName0;
 					if(nRecorded == csvLines.Count)
 					{
 						this.deleteCsvFile();

@@ -123,7 +123,7 @@ namespace ESRI.ArcGIS.DataSourcesRaster
             {
                 for (int y = 0; y < block.GetLength(1) && y0 + y < Height; y++)
                 {
-                    tif.ReadScanline(scanline, y0 + y);
+                    if (!tif.ReadScanline(scanline, y0 + y)) throw new System.IO.IOException("Read error at scanline " + (y0 + y) + " of " + FilePath);
                     Buffer.BlockCopy(scanline, 0, row, 0, scanline.Length);
                     for (int x = 0; x < block.GetLength(0) && x0 + x < Width; x++)
                         block.SetValue(row.GetValue((x0 + x) * Bands), x, y);
