@@ -18,26 +18,26 @@ public class LibraryTests
     [Fact]
     public void JetColorPaintsTheScaleAndLeavesNoDataEmpty()
     {
-        // gray -1, 0 and 1 read the trapezoid at gray -0.5, gray and gray +0.5, each mapped from -1..1 onto 0..255
-        AssertColor(128, 128, 191, JetColor.Value2Jet(0, 0, 10));
-        AssertColor(191, 255, 191, JetColor.Value2Jet(5, 0, 10));
-        AssertColor(191, 128, 128, JetColor.Value2Jet(10, 0, 10));
-        AssertColor(191, 128, 128, JetColor.Value2Jet(99, 0, 10));
-        AssertColor(191, 255, 191, JetColor.Value2Jet(3, 4, 4));
+        // gray -1, 0 and 1 read the trapezoid at gray -0.5, gray and gray +0.5, each mapped from 0..1 onto 0..255
+        AssertColor(0, 0, 128, JetColor.Value2Jet(0, 0, 10));
+        AssertColor(128, 255, 128, JetColor.Value2Jet(5, 0, 10));
+        AssertColor(128, 0, 0, JetColor.Value2Jet(10, 0, 10));
+        AssertColor(128, 0, 0, JetColor.Value2Jet(99, 0, 10));
+        AssertColor(128, 255, 128, JetColor.Value2Jet(3, 4, 4));
 
         Bitmap row = JetColor.GetBitMapJet(new float[] { 0, 5, 10, -9, 10, 0 }, 2, 3, -9, 0, 10);
         Assert.Equal((3, 2), (row.Width, row.Height));
-        AssertColor(191, 128, 128, row.GetPixel(2, 0));
+        AssertColor(128, 0, 0, row.GetPixel(2, 0));
         Assert.Equal(0, row.GetPixel(0, 1).A);
-        AssertColor(128, 128, 191, row.GetPixel(2, 1));
+        AssertColor(0, 0, 128, row.GetPixel(2, 1));
         float[,] m = { { 0, 5, 10 }, { -9, 10, 0 } };
         Bitmap grid = JetColor.GetBitMapJet(m, 2, 3, -9, 0, 10);
-        AssertColor(191, 255, 191, grid.GetPixel(1, 0));
+        AssertColor(128, 255, 128, grid.GetPixel(1, 0));
         Assert.Equal(0, grid.GetPixel(0, 1).A);
         Bitmap part = JetColor.GetBitMapJet(m, 1, 1, 1, 2, -9, 0, 10);
         Assert.Equal((2, 1), (part.Width, part.Height));
-        AssertColor(191, 128, 128, part.GetPixel(0, 0));
-        AssertColor(128, 128, 191, part.GetPixel(1, 0));
+        AssertColor(128, 0, 0, part.GetPixel(0, 0));
+        AssertColor(0, 0, 128, part.GetPixel(1, 0));
     }
 
     [Fact]

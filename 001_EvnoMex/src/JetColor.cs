@@ -81,9 +81,9 @@ public class JetColor
 		// Equal or reversed bounds send every value to gray 0, the middle of the scale, where
 		// green is full.
 		float gray = (xmax > xmin) ? Math0D.Interpolate(x, xmin, -1f, xmax, 1f) : 0f;
-		int red = Convert.ToInt32(Math.Round(Math0D.Interpolate((double)JetColor.Red(gray), -1.0, 0.0, 1.0, 255.0)));
-		int green = Convert.ToInt32(Math.Round(Math0D.Interpolate((double)JetColor.Green(gray), -1.0, 0.0, 1.0, 255.0)));
-		int blue = Convert.ToInt32(Math.Round(Math0D.Interpolate((double)JetColor.Blue(gray), -1.0, 0.0, 1.0, 255.0)));
+		int red = Convert.ToInt32(Math.Round(Math0D.Interpolate((double)JetColor.Red(gray), 0.0, 0.0, 1.0, 255.0)));
+		int green = Convert.ToInt32(Math.Round(Math0D.Interpolate((double)JetColor.Green(gray), 0.0, 0.0, 1.0, 255.0)));
+		int blue = Convert.ToInt32(Math.Round(Math0D.Interpolate((double)JetColor.Blue(gray), 0.0, 0.0, 1.0, 255.0)));
 		return Color.FromArgb(red, green, blue);
 	}
 
