@@ -1953,7 +1953,7 @@ namespace EvnoMex
                     // When only one neighbouring slot is valid its value is used alone. When
                     // neither is valid the entry stays noData.
                     if (ok1 && ok2)
-                        x2[i] = x1RA[k] * m1 + x1RA[kp1] * (1 - m1);
+                        x2[i] = x1RA[k] * (1 - m1) + x1RA[kp1] * m1;
                     else if (ok1) x2[i] = x1RA[k];
                     else if (ok2) x2[i] = x1RA[kp1];
                     else x2[i] = noData;
