@@ -120,7 +120,7 @@ public class LibraryTests
         Assert.Equal((new long[] { 0, 3 }, new[] { 4, 3 }), (simple.KY0, simple.NY), new ArraysEqual());
         Assert.Equal(new[] { 0, 0, 1, 0, 2, 0, 0, 1, 1, 1, 2, 1 }, simple.SearchP1.Cast<int>());
         Assert.Equal(new[] { 2, 1, 2, 0, 1, 1, 1, 0, 0, 1, 0, 0 }, simple.SearchP2.Cast<int>());
-        Assert.Equal(new[] { 2, 1, 0, 1, 0, 0, 2, 0, 1, 1, 1, 0 }, new CoarseGrid(9, 6, 1, 3, 1, 1).SearchP1.Cast<int>());
+        Assert.Equal(new[] { 0, 1, 2, 1, 2, 0, 0, 0, 1, 1, 1, 0 }, new CoarseGrid(9, 6, 1, 3, 1, 1).SearchP1.Cast<int>());
         CoarseGrid corners = new CoarseGrid(9, 6, 1, 3, 1, 2);
         Assert.Equal((0, 0), (corners.SearchP1[0, 0], corners.SearchP1[0, 1]));
         Assert.Equal((2, 1), (corners.SearchP2[0, 0], corners.SearchP2[0, 1]));

@@ -772,21 +772,21 @@ namespace EvnoMex
                                 // On a border, the fallbacks are tried in order: the edge
                                 // neighbour across the row border, then across the column border,
                                 // then the diagonal neighbours. The first known value wins.
-                                if (iR1p[i] == 0.5 && i < nr1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
+                                if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j]];
-                                else if (iR1p[i] == -0.5 && i > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j]];
-                                else if (iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
+                                else if (iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] + 1];
-                                else if (iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
+                                else if (iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] + 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] + 1];
                             }
             return m1;
@@ -816,21 +816,21 @@ namespace EvnoMex
                             }
                             else if (Math.Abs(iR1p[i]) == 0.5 || Math.Abs(iC1p[j]) == 0.5)
                             {
-                                if (iR1p[i] == 0.5 && i < nr1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
+                                if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j]];
-                                else if (iR1p[i] == -0.5 && i > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j]];
-                                else if (iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
+                                else if (iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] + 1];
-                                else if (iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
+                                else if (iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] + 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] + 1];
                             }
             return m1;
@@ -864,21 +864,21 @@ namespace EvnoMex
                             }
                             else if (Math.Abs(iR1p[i]) == 0.5 || Math.Abs(iC1p[j]) == 0.5)
                             {
-                                if (iR1p[i] == 0.5 && i < nr1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
+                                if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j]];
-                                else if (iR1p[i] == -0.5 && i > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j]];
-                                else if (iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
+                                else if (iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] + 1];
-                                else if (iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
+                                else if (iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] + 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] + 1];
                             }
             return m1;
@@ -908,21 +908,21 @@ namespace EvnoMex
                             }
                             else if (Math.Abs(iR1p[i]) == 0.5 || Math.Abs(iC1p[j]) == 0.5)
                             {
-                                if (iR1p[i] == 0.5 && i < nr1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
+                                if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j]];
-                                else if (iR1p[i] == -0.5 && i > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j]] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j]];
-                                else if (iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
+                                else if (iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i], iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] + 1];
-                                else if (iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
+                                else if (iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i], iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i], iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] + 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] + 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] - 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == 0.5 && i < nr1 - 1 && iC1p[j] == -0.5 && j > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
+                                else if (iR1p[i] == 0.5 && iFloorR1[i] < nr0 - 1 && iC1p[j] == -0.5 && iFloorC1[j] > 0 && m0[iFloorR1[i] + 1, iFloorC1[j] - 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] + 1, iFloorC1[j] - 1];
-                                else if (iR1p[i] == -0.5 && i > 0 && iC1p[j] == 0.5 && j < nc1 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
+                                else if (iR1p[i] == -0.5 && iFloorR1[i] > 0 && iC1p[j] == 0.5 && iFloorC1[j] < nc0 - 1 && m0[iFloorR1[i] - 1, iFloorC1[j] + 1] != noData0)
                                     m1[i, j] = m0[iFloorR1[i] - 1, iFloorC1[j] + 1];
                             }
             return m1;
@@ -1035,7 +1035,7 @@ namespace EvnoMex
                             if (m1[i, j] == noData)
                                 if (ii == nii)
                                 {
-                                    m1[i, j] = m0i[rndi.Next(0, nii - 1)];
+                                    m1[i, j] = m0i[rndi.Next(0, nii)];
                                 }
                                 else
                                 {
@@ -1131,7 +1131,7 @@ namespace EvnoMex
                             if (m1[i, j] == noData)
                                 if (ii == nii)
                                 {
-                                    m1[i, j] = m0i[rndi.Next(0, nii - 1)];
+                                    m1[i, j] = m0i[rndi.Next(0, nii)];
                                 }
                                 else
                                 {
@@ -2053,10 +2053,10 @@ namespace EvnoMex
             Math1D.CompareSpatialArrays(c0, dc0, nc0, c1, dc1, nc1, out ic0o2o, out ic2, out ic0o2ower);
 
             // Capacity estimate for the overlap list. Each target cell is assumed to meet at most
-            // (ceil(dr1/dr0) + 1)² source cells. For dr1/dr0 = 2.5 that is 16 per target cell. The
-            // row ratio is also used for columns.
+            // (ceil(dr1/dr0) + 1)·(ceil(dc1/dc0) + 1) source cells. For ratios of 2.5 that is 16
+            // per target cell.
             int k = Convert.ToInt32(Math.Ceiling(dr1 / dr0)) + 1;
-            k = nr1 * nc1 * k * k;
+            k = nr1 * nc1 * k * (Convert.ToInt32(Math.Ceiling(dc1 / dc0)) + 1);
             int[] n = new int[k];
             int[] nr = new int[k];
             float[] wr = new float[k];
@@ -2145,7 +2145,7 @@ namespace EvnoMex
             Math1D.CompareSpatialArrays(c0, dc0, nc0, c1, dc1, nc1, out ic0o2o, out ic2, out ic0o2ower);
 
             int k = Convert.ToInt32(Math.Ceiling(dr1 / dr0)) + 1;
-            k = nr1 * nc1 * k * k;
+            k = nr1 * nc1 * k * (Convert.ToInt32(Math.Ceiling(dc1 / dc0)) + 1);
             int[] n = new int[k];
             int[] nr = new int[k];
             double[] wr = new double[k];
@@ -3577,8 +3577,8 @@ namespace EvnoMex
             //Find bounding indices
             int[] iFloorR1 = Math1D.Floor(r1c);
             int[] iFloorC1 = Math1D.Floor(c1c);
-            iFloorR1 = Math1D.Bound(iFloorR1, 0, nr0 - 2);
-            iFloorC1 = Math1D.Bound(iFloorC1, 0, nc0 - 2);
+            iFloorR1 = Math1D.Bound(iFloorR1, 0, nf0 - 2);
+            iFloorC1 = Math1D.Bound(iFloorC1, 0, nr0e - 2);
 
             for (int i = 0; i < n1; i++)
                 if (r1c[i] >= 0 && r1c[i] <= nf0 - 1 && c1c[i] >= 0 && c1c[i] <= nr0e - 1)
@@ -3696,8 +3696,8 @@ namespace EvnoMex
             //Find bounding indices
             int[] iFloorR1 = Math1D.Floor(r1c);
             int[] iFloorC1 = Math1D.Floor(c1c);
-            iFloorR1 = Math1D.Bound(iFloorR1, 0, nr0 - 2);
-            iFloorC1 = Math1D.Bound(iFloorC1, 0, nc0 - 2);
+            iFloorR1 = Math1D.Bound(iFloorR1, 0, nf0 - 2);
+            iFloorC1 = Math1D.Bound(iFloorC1, 0, nr0e - 2);
 
             for (int i = 0; i < n1; i++)
                 if (r1c[i] >= 0.0 && r1c[i] <= nf0 - 1 && c1c[i] >= 0.0 && c1c[i] <= nr0e - 1)
@@ -3860,12 +3860,12 @@ namespace EvnoMex
                         m[i, 1] = y0;
                         double dx0 = x0 - x, dy0 = y0 - y;
                         d2[i] = dx0 * dx0 + dy0 * dy0;
-                        // Negating both offsets turns the Atan2 angle by half a turn. Within one
-                        // distance ring, cells are then ordered from the opposite side, which
-                        // reverses the sweep direction.
+                        // Negating the y offset mirrors the Atan2 angle. Within one distance ring,
+                        // cells are then ordered in the opposite rotational sense, which reverses
+                        // the sweep direction.
                         if (okClockWise)
                         {
-                            a[i] = Math.Atan2(-dy0, -dx0);
+                            a[i] = Math.Atan2(-dy0, dx0);
                         }
                         else
                         {
