@@ -286,9 +286,6 @@ namespace EvnoMex
             //recursions
             for (int i = 1; i < n1; i++)
             {
-                // This checks the original diagonal entry, not the pivot, so it can reject
-                // matrices whose computed pivot would be non-zero.
-                if (M[i, i] == 0) return false;//division by 0 in iteractions
                 for (int j = i; j < n2; j++)//j row L and col U
                 {
                     U.M[i, j] = M[i, j];
@@ -412,7 +409,7 @@ namespace EvnoMex
         /// </summary>
         public void MoveRows(int kr1, int kr2, int[] IR)//permutation of kr1 to kr2
         {
-            for (int k = kr2 - 1; k >= kr1; k--)
+            for (int k = kr1; k < kr2; k++)
                 PermuteRows(k, k + 1, IR);
         }
 
