@@ -527,6 +527,8 @@ namespace EvnoMex
                 PointL pt0 = new PointL(Pnt1[j0].X, Pnt1[j0].Y);
                 //Sorting by distance
                 int n = 0;
+                k = new int[nP0];
+                d = new double[nP0];
                 for (int j1 = 0; j1 < Pnt1.Length; j1++)
                 {
                     // Points that coincide with the centre within presXY are left out, because
@@ -785,7 +787,7 @@ namespace EvnoMex
                     }
 
                     //Adding new points and deleting useless points
-                    int[] kxa0 = new int[(kanf + 1) + 1 + 1 + (kxa.Length - kapf)];
+                    int[] kxa0 = new int[(kanf + 1) + 1 + (kxa.Length - kapf)];
                     int kxa0n = 0;
                     for (int j = 0; j <= kanf; j++)
                     {
