@@ -154,5 +154,11 @@ public class JobTests
         Host.Run(Choose("comboBox_PreviousFilled", 2), null, null, dem, small);
         Assert.InRange(Dem.Read(Path.Combine(folder, "dem_Filled0.tif"))[2, 2], 9f, 9.01f);
         Assert.Contains(Host.Messages, m => m.StartsWith("Error Message: Error in the raster dimensions"));
+
+        // one cut off inside its pixel data stops the tool before any fill
+        string cut = Path.Combine(folder, "cut.tif");
+        File.Copy(dem, cut);
+        Host.Run(Choose("comboBox_PreviousFilled", 2, form => File.WriteAllBytes(cut, File.ReadAllBytes(dem).Take(450).ToArray())), null, null, dem, cut);
+        Assert.Equal("Error Message: Error while reading and writting the files.", Host.Messages.Last());
     }
 }

@@ -475,9 +475,10 @@ namespace EvnoMex
             // read coordinates of drain points
             //
             double[] xR = new double[n]; double[] yR = new double[n];
+            IFeatureCursor featureCursor = featureLayer.FeatureClass.Search(queryFilter, false);
             for (int i = 0; i < n; i++)
             {
-                IFeature feature = featureLayer.FeatureClass.GetFeature(i);
+                IFeature feature = featureCursor.NextFeature();
                 xR[i] = feature.Extent.XMax;
                 yR[i] = feature.Extent.YMax;
             }
@@ -552,9 +553,10 @@ namespace EvnoMex
             // read coordinates of culvert lines
             //
             double[][] xR = new double[n][]; double[][] yR = new double[n][];
+            IFeatureCursor featureCursor = featureLayer.FeatureClass.Search(queryFilter, false);
             for (int i = 0; i < n; i++)
             {
-                IPointCollection pointCollection = (IPointCollection)featureLayer.FeatureClass.GetFeature(i).Shape;
+                IPointCollection pointCollection = (IPointCollection)featureCursor.NextFeature().Shape;
                 xR[i] = new double[pointCollection.PointCount];
                 yR[i] = new double[pointCollection.PointCount];
                 for (int j = 0; j < pointCollection.PointCount; j++)
@@ -1047,7 +1049,7 @@ namespace EvnoMex
                         if (_fillSinksPlusForm.indexPreviousFilledComboBox > 0)
                         {
                             str = "";
-                            ReadRasterBlock(rasterPrWe, _CGSe.KX0[iSe], _CGSe.KY0[jSe],
+                            okE = ReadRasterBlock(rasterPrWe, _CGSe.KX0[iSe], _CGSe.KY0[jSe],
                                 _CGSe.NX[iSe], _CGSe.NY[jSe], wePrev, out str);
                             if (str.Length > 0) _logfile.WriteLine(str);
                             if (_okDebug) _logfile.WriteLine("   Initial values in Range = [" +
@@ -1074,7 +1076,7 @@ namespace EvnoMex
                         //
                         if (nt > 1)
                         { _logfile.WriteLine("  Writting block (" + iSe.ToString("0") + "," + jSe.ToString("0") + ") ..."); }
-                        okE = WriteRasterBlock(rasterWe, _CGSe.KX0[iSe], _CGSe.KY0[jSe],
+                        if (okE) okE = WriteRasterBlock(rasterWe, _CGSe.KX0[iSe], _CGSe.KY0[jSe],
                             _CGSe.NX[iSe], _CGSe.NY[jSe], wePrev, out str);
                         if (str.Length > 0) _logfile.WriteLine(str);
                     }
@@ -1221,7 +1223,16 @@ namespace EvnoMex
                             {
                                 _logfile.WriteLine("  Block in file " + fileNameWe + " saved.");
                             }
-                            else { _logfile.WriteLine("  Block in file " + fileNameWe + " NOT saved."); }
+                            else
+                            {
+                                _logfile.WriteLine("  Block in file " + fileNameWe + " NOT saved.");
+                                if (str.Length > 0) _logfile.WriteLine(str);
+                                _fillSinksPlusForm.Close();
+                                MessageBox.Show("Error while reading and writting the files.", "Error Message",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                _logfile.Close(false);
+                                return false;
+                            }
                             if (str.Length > 0) _logfile.WriteLine(str); _logfile.Flush();
                             //
                             // indicate that this block was active to find depressions but should not be active in next iteration
@@ -1845,7 +1856,7 @@ namespace EvnoMex
                     while (layer != null)
                     {
                         IFeatureLayer featureLayer = layer as IFeatureLayer;
-                        if (featureLayer.FeatureClass.ShapeType == gtype)
+                        if (featureLayer.FeatureClass != null && featureLayer.FeatureClass.ShapeType == gtype)
                         {
                             comboBox_ShapeLayerIndex.Add(kL);
                             comboBox_ShapeLayerNames.Add(featureLayer.Name);

@@ -169,10 +169,15 @@ namespace ESRI.ArcGIS.Geodatabase
     {
     }
 
+    public interface IFeatureCursor
+    {
+        IFeature NextFeature();
+    }
+
     public interface IFeatureClass
     {
         int FeatureCount(IQueryFilter queryFilter);
-        IFeature GetFeature(int id);
+        IFeatureCursor Search(IQueryFilter filter, bool recycling);
         IFields Fields { get; }
         string ShapeFieldName { get; }
         esriGeometryType ShapeType { get; }

@@ -1,5 +1,5 @@
 // Stand-in for ArcObjects (ArcGIS can't be had here): point and polyline shapefiles as feature classes and
-// feature layers, read with NetTopologySuite.IO.Esri.Shapefile; features by 0-based index.
+// feature layers, read with NetTopologySuite.IO.Esri.Shapefile; features in file order.
 using System;
 using System.Linq;
 using ESRI.ArcGIS.Geodatabase;
@@ -39,9 +39,12 @@ namespace ESRI.ArcGIS.Geodatabase
             return _geometries.Length;
         }
 
-        public IFeature GetFeature(int id)
+        /// <summary>
+        /// Every feature in file order; the cursor gives null after the last.
+        /// </summary>
+        public IFeatureCursor Search(IQueryFilter filter, bool recycling)
         {
-            return new ShapefileFeature(_geometries[id], SpatialReference);
+            return new ShapefileFeatureCursor(_geometries.Select(g => (IFeature)new ShapefileFeature(g, SpatialReference)).GetEnumerator());
         }
 
         public IField get_Field(int index)
@@ -52,6 +55,21 @@ namespace ESRI.ArcGIS.Geodatabase
         public int FindField(string name)
         {
             return name == ShapeFieldName ? 0 : -1;
+        }
+    }
+
+    class ShapefileFeatureCursor : IFeatureCursor
+    {
+        readonly System.Collections.Generic.IEnumerator<IFeature> _features;
+
+        public ShapefileFeatureCursor(System.Collections.Generic.IEnumerator<IFeature> features)
+        {
+            _features = features;
+        }
+
+        public IFeature NextFeature()
+        {
+            return _features.MoveNext() ? _features.Current : null;
         }
     }
 
