@@ -259,7 +259,7 @@ namespace EvnoMex
               if (_SE[kSEn] != _fdv)
               {
                 WE[kSEn] = _SE[kSEn];
-                AddP(kSEn, _dP_XpYm);
+                AddP(kSEn, _dP_XpYp);
               }
             }
 
@@ -269,7 +269,7 @@ namespace EvnoMex
               if (_SE[kSEn] != _fdv)
               {
                 WE[kSEn] = _SE[kSEn];
-                AddP(kSEn, _dP_XpYp);
+                AddP(kSEn, _dP_XpYm);
               }
             }
 
@@ -290,7 +290,7 @@ namespace EvnoMex
               if (_SE[kSEn] != _fdv)
               {
                 WE[kSEn] = _SE[kSEn];
-                AddP(kSEn, _dP_XmYm);
+                AddP(kSEn, _dP_XmYp);
               }
             }
 
@@ -300,7 +300,7 @@ namespace EvnoMex
               if (_SE[kSEn] != _fdv)
               {
                 WE[kSEn] = _SE[kSEn];
-                AddP(kSEn, _dP_XmYp);
+                AddP(kSEn, _dP_XmYm);
               }
             }
 
@@ -312,7 +312,7 @@ namespace EvnoMex
             if (_SE[kSEn] != _fdv)
             {
               WE[kSEn] = _SE[kSEn];
-              AddP(kSEn, _dP_XpYm);
+              AddP(kSEn, _dP_Yp);
             }
           }  //we don't have to add cells in y+1-direction, because the loop will find them as neighbor in y-1-direction
 
@@ -322,7 +322,7 @@ namespace EvnoMex
             if (_SE[kSEn] != _fdv)
             {
               WE[kSEn] = _SE[kSEn];
-              AddP(kSEn, _dP_XpYp);
+              AddP(kSEn, _dP_Ym);
             }
           }  //we don't have to add cells in y-1-direction, because the loop will find them as neighbor in y+1-direction
 

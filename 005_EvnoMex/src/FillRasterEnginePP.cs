@@ -356,7 +356,7 @@ namespace EvnoMex
                         if (_SE[k] != _fdv)
                         {
                             WE[k] = _SE[k];
-                            AddP(k, _dP_XpYm);
+                            AddP(k, _dP_Ym);
                         }
                     }
                     if (iy < _nY - 1)
@@ -365,7 +365,7 @@ namespace EvnoMex
                         if (_SE[k] != _fdv)
                         {
                             WE[k] = _SE[k];
-                            AddP(k, _dP_XpYp);
+                            AddP(k, _dP_Yp);
                         }
                     }
                 }
