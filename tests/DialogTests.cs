@@ -19,26 +19,33 @@ public class DialogTests
         File.WriteAllText(Path.Combine(folder, "dem_Filled.tif"), "");
         string defaultName = null, afterEmpty = null, afterExisting = null, slope = null;
         bool executedEarly = true;
-        Host.Run(form =>
+        // on a locale with a decimal comma, as the values written back are read again
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
         {
-            FormFillSinksPlus f = (FormFillSinksPlus)form;
-            defaultName = Host.Control<TextBox>(form, "textBox_DEM_Filled").Text;
-            Host.Control<TextBox>(form, "textBox_SlopeH").Text = "abc";
-            Host.Click(form, "button_fill");
-            Host.Control<TextBox>(form, "textBox_SlopeH").Text = "-0.5";
-            Host.Control<TextBox>(form, "textBox_maxBurnDepth").Text = "five";
-            Host.Click(form, "button_fill");
-            slope = Host.Control<TextBox>(form, "textBox_SlopeH").Text;
-            Host.Control<TextBox>(form, "textBox_maxBurnDepth").Text = "5";
-            Host.Control<TextBox>(form, "textBox_DEM_Filled").Text = " ";
-            Host.Click(form, "button_fill");
-            afterEmpty = Host.Control<TextBox>(form, "textBox_DEM_Filled").Text;
-            Host.Control<TextBox>(form, "textBox_DEM_Filled").Text = "dem.tif";
-            Host.Click(form, "button_fill");
-            afterExisting = Host.Control<TextBox>(form, "textBox_DEM_Filled").Text;
-            executedEarly = f.OkExecuted;
-            Host.Click(form, "button_fill");
-        }, null, null, Path.Combine(folder, "dem.tif"));
+            Host.Run(form =>
+            {
+                FormFillSinksPlus f = (FormFillSinksPlus)form;
+                defaultName = Host.Control<TextBox>(form, "textBox_DEM_Filled").Text;
+                Host.Control<TextBox>(form, "textBox_SlopeH").Text = "abc";
+                Host.Click(form, "button_fill");
+                Host.Control<TextBox>(form, "textBox_SlopeH").Text = "-0.5";
+                Host.Control<TextBox>(form, "textBox_maxBurnDepth").Text = "five";
+                Host.Click(form, "button_fill");
+                slope = Host.Control<TextBox>(form, "textBox_SlopeH").Text;
+                Host.Control<TextBox>(form, "textBox_maxBurnDepth").Text = "5";
+                Host.Control<TextBox>(form, "textBox_DEM_Filled").Text = " ";
+                Host.Click(form, "button_fill");
+                afterEmpty = Host.Control<TextBox>(form, "textBox_DEM_Filled").Text;
+                Host.Control<TextBox>(form, "textBox_DEM_Filled").Text = "dem.tif";
+                Host.Click(form, "button_fill");
+                afterExisting = Host.Control<TextBox>(form, "textBox_DEM_Filled").Text;
+                executedEarly = f.OkExecuted;
+                Host.Click(form, "button_fill");
+            }, null, null, Path.Combine(folder, "dem.tif"));
+        }
+        finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 
         Assert.Equal("dem_Filled0.tif", defaultName);
         Assert.False(executedEarly);

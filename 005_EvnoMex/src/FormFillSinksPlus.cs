@@ -113,7 +113,7 @@ namespace EvnoMex
                 slopeH = Single.Parse(textBox_SlopeH.Text, System.Globalization.CultureInfo.InvariantCulture);
             else{
                 slopeH = slopeH0;
-                textBox_SlopeH.Text = slopeH0.ToString();
+                textBox_SlopeH.Text = slopeH0.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             // Same rule as slopeH: a non-positive argument keeps the default text "5", which gives
             // 5.
@@ -124,7 +124,7 @@ namespace EvnoMex
             else
             {
                 maxBurnDepth = maxBurnDepth0;
-                textBox_maxBurnDepth.Text = maxBurnDepth0.ToString();
+                textBox_maxBurnDepth.Text = maxBurnDepth0.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // A Registration named for this tool is built and then handed currentRegistration0
@@ -151,7 +151,7 @@ namespace EvnoMex
                 MessageBox.Show("Value entered for the parameter SlopeH is not recognized.", "Error message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            textBox_SlopeH.Text = slopeH.ToString();
+            textBox_SlopeH.Text = slopeH.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {
@@ -164,7 +164,7 @@ namespace EvnoMex
                 MessageBox.Show("Value entered for the maximum burning depth is not recognized.", "Error message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            textBox_maxBurnDepth.Text = maxBurnDepth.ToString();
+            textBox_maxBurnDepth.Text = maxBurnDepth.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             // Read only here, so changing the radio buttons after Execute has no effect.
             optionDrainElevation=(radioButton_DrainOp0.Checked ? 0 : 1);
