@@ -36,30 +36,30 @@ namespace EvnoMex
 
 		public static double Distance(double x0, double y0, double x1, double y1)
 		{
-			double num = x1 - x0;
-			double num2 = y1 - y0;
-			return Math.Sqrt(num * num + num2 * num2);
+			double dx = x1 - x0;
+			double dy = y1 - y0;
+			return Math.Sqrt(dx * dx + dy * dy);
 		}
 
 		public static float Distance(float x0, float y0, float x1, float y1)
 		{
-			float num = x1 - x0;
-			float num2 = y1 - y0;
-			return Convert.ToSingle(Math.Sqrt((double)(num * num + num2 * num2)));
+			float dx = x1 - x0;
+			float dy = y1 - y0;
+			return Convert.ToSingle(Math.Sqrt(dx * dx + dy * dy));
 		}
 
 		public static void Swapping(ref int n1, ref int n2)
 		{
-			int num = n1;
+			int temp = n1;
 			n1 = n2;
-			n2 = num;
+			n2 = temp;
 		}
 
 		public static void Swapping(ref double x1, ref double x2)
 		{
-			double num = x1;
+			double temp = x1;
 			x1 = x2;
-			x2 = num;
+			x2 = temp;
 		}
 
 		/// <summary>
@@ -68,12 +68,12 @@ namespace EvnoMex
 		/// </summary>
 		public static float GetPrecision(float x)
 		{
-			float num = Math.Abs(x);
-			while (x != x + num)
+			float step = Math.Abs(x);
+			while (x != x + step)
 			{
-				num *= 0.1f;
+				step *= 0.1f;
 			}
-			return num * 10f;
+			return step * 10f;
 		}
 
 	public static string GetRemainingTime(int kT, int nT, DateTime dateTimeNow0)
@@ -122,25 +122,25 @@ namespace EvnoMex
 		{
 			// Days above 28 step down until DateTime accepts them, so 31 in a 30-day month gives
 			// 30; if 28 also fails, the loop stops and 27 is returned.
-			int num = d;
+			int day = d;
 			if (d > 28)
 			{
-				bool flag = true;
-				while (flag)
+				bool okTrying = true;
+				while (okTrying)
 				{
 					try
 					{
-						DateTime dateTime = new DateTime(y, m, num);
-						flag = false;
+						DateTime dateTime = new DateTime(y, m, day);
+						okTrying = false;
 					}
 					catch
 					{
-						num--;
-						flag = (num >= 28);
+						day--;
+						okTrying = (day >= 28);
 					}
 				}
 			}
-			return num;
+			return day;
 		}
 
 		public static bool TryParse(string s, float xdefault, out float x)
@@ -180,22 +180,22 @@ namespace EvnoMex
 		/// </summary>
 		public static string SimplifyStringAsNumber(string s0)
 		{
-			double num;
-			if (double.TryParse(s0, out num))
+			double x;
+			if (double.TryParse(s0, out x))
 			{
-				string[] array = new string[]
+				string[] formats = new string[]
 				{
 					"0",
 					"0.##########",
 					"0e+0",
 					"0.##########e+0"
 				};
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < formats.Length; i++)
 				{
-					string text = num.ToString(array[i]);
-					double num2 = double.Parse(text);
-					int num3 = (i < 2) ? 0 : 2;
-					if (num2 == num && text.Length + num3 < s0.Length)
+					string text = x.ToString(formats[i]);
+					double x1 = double.Parse(text);
+					int nExtraChars = (i < 2) ? 0 : 2;
+					if (x1 == x && text.Length + nExtraChars < s0.Length)
 					{
 						s0 = text;
 					}
@@ -221,17 +221,16 @@ namespace EvnoMex
 
 		public static int CountChar(string s0, char cha)
 		{
-			int num = 0;
-			string text = s0;
-			for (int i = 0; i < text.Length; i++)
+			int n = 0;
+			for (int i = 0; i < s0.Length; i++)
 			{
-				char c = text[i];
+				char c = s0[i];
 				if (c == cha)
 				{
-					num++;
+					n++;
 				}
 			}
-			return num;
+			return n;
 		}
 
 		public static string GetToStringDecimalFormat(int nDecimals, int nDecimalsFixed)
@@ -252,14 +251,14 @@ namespace EvnoMex
 		public static string ToStringPad(float f, int nDecimals, int nDecimalsFixed, int totalWidth, bool okPadLeft)
 		{
 			string result = "";
-			bool flag = true;
-			while (nDecimals >= 0 & flag)
+			bool okTooWide = true;
+			while (nDecimals >= 0 & okTooWide)
 			{
 				string toStringDecimalFormat = Math0D.GetToStringDecimalFormat(nDecimals, nDecimalsFixed);
 				result = f.ToString(toStringDecimalFormat);
 				result = result.TrimEnd(new char[0]);
 				result = (okPadLeft ? result.PadLeft(totalWidth) : result.PadRight(totalWidth));
-				flag = (result.Length > totalWidth);
+				okTooWide = (result.Length > totalWidth);
 				nDecimals--;
 				if (nDecimalsFixed > nDecimals)
 				{
@@ -272,14 +271,14 @@ namespace EvnoMex
 		public static string ToStringPad(double d, int nDecimals, int nDecimalsFixed, int totalWidth, bool okPadLeft)
 		{
 			string result = "";
-			bool flag = true;
-			while (nDecimals >= 0 & flag)
+			bool okTooWide = true;
+			while (nDecimals >= 0 & okTooWide)
 			{
 				string toStringDecimalFormat = Math0D.GetToStringDecimalFormat(nDecimals, nDecimalsFixed);
 				result = d.ToString(toStringDecimalFormat);
 				result = result.TrimEnd(new char[0]);
 				result = (okPadLeft ? result.PadLeft(totalWidth) : result.PadRight(totalWidth));
-				flag = (result.Length > totalWidth);
+				okTooWide = (result.Length > totalWidth);
 				nDecimals--;
 				if (nDecimalsFixed > nDecimals)
 				{
@@ -309,26 +308,26 @@ namespace EvnoMex
 	    {
 	        kh = 0.0;
 	        kv = 0.0;
-	        int num = kha.Length;
-	        double num2 = 0.0;
-	        double num3 = 0.0;
-	        double num4 = 0.0;
-	        for (int i = 0; i < num; i++)
+	        int n = kha.Length;
+	        double sumThickness = 0.0;
+	        double sumKhThickness = 0.0;
+	        double sumThicknessPerKv = 0.0;
+	        for (int i = 0; i < n; i++)
 	        {
-	            double num5 = (za[i] < top) ? za[i] : top;
-	            double num6 = (bot < za[i + 1]) ? za[i + 1] : bot;
-	            if (num5 > num6)
+	            double zTop = (za[i] < top) ? za[i] : top;
+	            double zBot = (bot < za[i + 1]) ? za[i + 1] : bot;
+	            if (zTop > zBot)
 	            {
-	                double num7 = num5 - num6;
-	                num2 += num7;
-	                num3 += kha[i] * num7;
-	                num4 += num7 / kva[i];
+	                double thickness = zTop - zBot;
+	                sumThickness += thickness;
+	                sumKhThickness += kha[i] * thickness;
+	                sumThicknessPerKv += thickness / kva[i];
 	            }
 	        }
-	        if (num2 > 0.0)
+	        if (sumThickness > 0.0)
 	        {
-	            kh = num3 / num2;
-	            kv = num2 / num4;
+	            kh = sumKhThickness / sumThickness;
+	            kv = sumThickness / sumThicknessPerKv;
 	        }
 	    }
     }
