@@ -33,19 +33,19 @@ public class LineL
 			this.a0 = double.NaN;
 			return;
 		}
-		bool flag = p1.X == p2.X;
-		bool flag2 = p1.Y == p2.Y;
-		if (flag && flag2)
+		bool okSameX = p1.X == p2.X;
+		bool okSameY = p1.Y == p2.Y;
+		if (okSameX && okSameY)
 		{
 			this.aY = 1.0;
 			this.aX = -1.0;
 		}
-		else if (flag)
+		else if (okSameX)
 		{
 			this.aY = 0.0;
 			this.aX = 1.0;
 		}
-		else if (flag2)
+		else if (okSameY)
 		{
 			this.aY = 1.0;
 			this.aX = 0.0;
@@ -63,19 +63,19 @@ public class LineL
 
 	public LineL(double x1, double y1, double x2, double y2, double presXY)
 	{
-		bool flag = x1 == x2;
-		bool flag2 = y1 == y2;
-		if (flag && flag2)
+		bool okSameX = x1 == x2;
+		bool okSameY = y1 == y2;
+		if (okSameX && okSameY)
 		{
 			this.aY = 1.0;
 			this.aX = -1.0;
 		}
-		else if (flag)
+		else if (okSameX)
 		{
 			this.aY = 0.0;
 			this.aX = 1.0;
 		}
-		else if (flag2)
+		else if (okSameY)
 		{
 			this.aY = 1.0;
 			this.aX = 0.0;
@@ -106,35 +106,35 @@ public class LineL
 	/// </summary>
 	public LineL(PointL[] p)
 	{
-		int num = p.Length;
-		double num2 = 0.0;
-		double num3 = 0.0;
-		double num4 = 0.0;
-		double num5 = 0.0;
-		double num6 = 0.0;
-		for (int i = 0; i < num; i++)
+		int n = p.Length;
+		double sumX = 0.0;
+		double sumY = 0.0;
+		double sumXX = 0.0;
+		double sumYY = 0.0;
+		double sumXY = 0.0;
+		for (int i = 0; i < n; i++)
 		{
-			num2 += p[i].X;
-			num3 += p[i].Y;
-			num4 += p[i].X * p[i].X;
-			num5 += p[i].Y * p[i].Y;
-			num6 += p[i].X * p[i].Y;
+			sumX += p[i].X;
+			sumY += p[i].Y;
+			sumXX += p[i].X * p[i].X;
+			sumYY += p[i].Y * p[i].Y;
+			sumXY += p[i].X * p[i].Y;
 		}
-		double num7 = num2 / (double)num;
-		double num8 = num3 / (double)num;
-		double num9 = num4 - num2 * num7;
-		double num10 = num5 - num3 * num8;
-		if (Math.Abs(num9) > Math.Abs(num10))
+		double xMean = sumX / n;
+		double yMean = sumY / n;
+		double sxx = sumXX - sumX * xMean;
+		double syy = sumYY - sumY * yMean;
+		if (Math.Abs(sxx) > Math.Abs(syy))
 		{
-			this.aX = num6 - num2 * num8;
-			this.aY = -num9;
+			this.aX = sumXY - sumX * yMean;
+			this.aY = -sxx;
 		}
 		else
 		{
-			this.aY = num6 - num3 * num7;
-			this.aX = -num10;
+			this.aY = sumXY - sumY * xMean;
+			this.aX = -syy;
 		}
-		this.a0 = -this.aY * num8 - this.aX * num7;
+		this.a0 = -this.aY * yMean - this.aX * xMean;
 		this.Normalize();
 	}
 
@@ -151,12 +151,12 @@ public class LineL
 	public void Normalize()
 	{
 		// Ties go to aY; when both are zero the coefficients are left unscaled.
-		double num = (Math.Abs(this.aX) > Math.Abs(this.aY)) ? this.aX : this.aY;
-		if (num != 0.0)
+		double divisor = (Math.Abs(this.aX) > Math.Abs(this.aY)) ? this.aX : this.aY;
+		if (divisor != 0.0)
 		{
-			this.aY /= num;
-			this.aX /= num;
-			this.a0 /= num;
+			this.aY /= divisor;
+			this.aX /= divisor;
+			this.a0 /= divisor;
 		}
 	}
 
@@ -221,26 +221,26 @@ public class LineL
 
 	public bool IsPointOnLine(PointL p0, double presXY)
 	{
-		bool flag = !p0.IsNaN() && !this.IsNaN();
-		if (flag)
+		bool okOnLine = !p0.IsNaN() && !this.IsNaN();
+		if (okOnLine)
 		{
 			if (this.aX == 0.0 && this.aY == 0.0)
 			{
-				flag = (Math.Abs(this.a0) <= presXY);
+				okOnLine = (Math.Abs(this.a0) <= presXY);
 			}
 			else if (Math.Abs(this.aX) < Math.Abs(this.aY))
 			{
 				// Measures the gap along the axis of the larger coefficient, not the perpendicular
 				// distance, so presXY bounds a y offset on flat lines and an x offset on steep
 				// ones.
-				flag = (Math.Abs(p0.Y + (this.aX * p0.X + this.a0) / this.aY) <= presXY);
+				okOnLine = (Math.Abs(p0.Y + (this.aX * p0.X + this.a0) / this.aY) <= presXY);
 			}
 			else
 			{
-				flag = (Math.Abs(p0.X + (this.aY * p0.Y + this.a0) / this.aX) <= presXY);
+				okOnLine = (Math.Abs(p0.X + (this.aY * p0.Y + this.a0) / this.aX) <= presXY);
 			}
 		}
-		return flag;
+		return okOnLine;
 	}
 
 	public double DistanceToPoint(PointL p0)
