@@ -21,17 +21,17 @@ public class JetColor
 		Bitmap bitmap = new Bitmap(n2, n1);
 		if (m != null)
 		{
-			int num = 0;
-			int num2 = 0;
-			foreach (float num3 in m)
+			int i = 0;
+			int j = 0;
+			foreach (float x in m)
 			{
-				Color color = (num3 == noDataValue) ? Color.Empty : JetColor.Value2Jet(num3, xmin, xmax);
-				bitmap.SetPixel(num2, num, color);
-				num2++;
-				if (num2 == n2)
+				Color color = (x == noDataValue) ? Color.Empty : JetColor.Value2Jet(x, xmin, xmax);
+				bitmap.SetPixel(j, i, color);
+				j++;
+				if (j == n2)
 				{
-					num2 = 0;
-					num++;
+					j = 0;
+					i++;
 				}
 			}
 		}
