@@ -1845,11 +1845,11 @@ namespace EvnoMex
             if (_activeView != null)
             {
                 IMap Map = _activeView.FocusMap;
-                UID RasterLayerID = new UIDClass();
-                RasterLayerID.Value = "{40A9E885-5533-11D0-98BE-00805F7CED21}"; // Feaure Layer
+                UID FeatureLayerID = new UIDClass();
+                FeatureLayerID.Value = "{40A9E885-5533-11D0-98BE-00805F7CED21}"; // Feaure Layer
                 try
                 {
-                    IEnumLayer enumLayer = Map.get_Layers(RasterLayerID, true);
+                    IEnumLayer enumLayer = Map.get_Layers(FeatureLayerID, true);
                     enumLayer.Reset();
                     ILayer layer = enumLayer.Next();
                     int kL = 0;
@@ -1906,11 +1906,11 @@ namespace EvnoMex
             if (_activeView != null)
             {
                 IMap Map = _activeView.FocusMap;
-                UID RasterLayerID = new UIDClass();
-                RasterLayerID.Value = "{40A9E885-5533-11D0-98BE-00805F7CED21}"; // Feaure Layer
+                UID FeatureLayerID = new UIDClass();
+                FeatureLayerID.Value = "{40A9E885-5533-11D0-98BE-00805F7CED21}"; // Feaure Layer
                 try
                 {
-                    IEnumLayer enumLayer = Map.get_Layers(RasterLayerID, true);
+                    IEnumLayer enumLayer = Map.get_Layers(FeatureLayerID, true);
                     enumLayer.Reset();
                     ILayer layer = enumLayer.Next();
                     int k = 0;
