@@ -220,14 +220,17 @@ namespace EvnoMex
             PointL[] Piout = new PointL[n - o];
             kX = new int[n - o];
             kY = new int[n - o];
-            if (n > 1)
+            if (n - o > 0)
             {
                 Piout[n - 1-o] = p1;
                 kX[n - 1-o] = kXf;
                 kY[n - 1-o] = kYf;
-                Piout[0] = p0;
-                kX[0] = k0x;
-                kY[0] = k0y;
+                if (firstSeg)
+                {
+                    Piout[0] = p0;
+                    kX[0] = k0x;
+                    kY[0] = k0y;
+                }
                 double dx = (this.P2.X - this.P1.X) / (n - 1);
                 double dy = (this.P2.Y - this.P1.Y) / (n - 1);
                 for (int i = 1 - o; i < n - 1 - o; i++)
