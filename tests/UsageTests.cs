@@ -142,6 +142,12 @@ public class UsageTests
         Assert.Equal((new[] { 1, 0 }, new[] { 1, 0 }, new[] { 1, 0 }, 1), (sessions, executions, pcs, pcsTotal), new TupleOfArrays());
         tracking.GetUsageStats(2, 0, 1000, out tools, out sessions, out executions, out pcs, out pcsTotal);
         Assert.Equal((new[] { 3, 1 }, new[] { 14, 4 }, new[] { 2, 1 }, 2), (sessions, executions, pcs, pcsTotal), new TupleOfArrays());
+
+        // ids left with gaps by a deleted PC and tool are looked up, not taken as positions
+        Sql("DELETE FROM toolsusage WHERE macid = 1 OR toolid = 1; DELETE FROM macaddress WHERE id = 1; DELETE FROM tools WHERE id = 1");
+        Assert.True(tracking.GetUsageStats(2, 0, 1000, out tools, out sessions, out executions, out pcs, out pcsTotal));
+        Assert.Equal(new[] { "AnotherTool" }, tools);
+        Assert.Equal((new[] { 1 }, new[] { 4 }, new[] { 1 }, 1), (sessions, executions, pcs, pcsTotal), new TupleOfArrays());
     }
 
     class TupleOfArrays : System.Collections.Generic.IEqualityComparer<(int[], int[], int[], int)>

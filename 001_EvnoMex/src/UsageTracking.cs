@@ -779,7 +779,7 @@ namespace EvnoMex
 							bool okQuery= ( tUd2015min <= tUd2015[i] && tUd2015[i] <= tUd2015max );							
 							if(okQuery)
 							{
-								int ii= tUmid[i] - 1;
+								int ii= Array.IndexOf( mAid, tUmid[i] );
 								string mA0= mAname[ii];
 								bool mAType= mAGartenix[ii];
 								if( opMacAddress == 0 )
@@ -791,7 +791,7 @@ namespace EvnoMex
 
 								if(okQuery)
 								{
-									int iii= tid[ tUtid[i]-1 ]-1;
+									int iii= Array.IndexOf( tid, tUtid[i] );
 									nSessions[iii]++;
 									nExec[iii]+= tUexe[i];
 									PCused[ii,iii]= true;
