@@ -828,17 +828,19 @@ namespace EvnoMex
             // Create generic web request [for testing connection]
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
 
-            // Credentials needed
-            request.Credentials = new NetworkCredential("<ftp-user>", "<ftp-password>");
+            // Credentials needed: the settings EVNOMEX_FTP_USER and EVNOMEX_FTP_PASSWORD (environment variables)
+            NetworkCredential credentials = new NetworkCredential(Environment.GetEnvironmentVariable("EVNOMEX_FTP_USER"), Environment.GetEnvironmentVariable("EVNOMEX_FTP_PASSWORD"));
+            request.Credentials = credentials;
 
-            request.Method = WebRequestMethods.Ftp.AppendFile;
+            request.Method = WebRequestMethods.Ftp.GetFileSize;
 
-            StreamReader sourceStream = new StreamReader("Setup_GartenixToolBoxIS.msi");
-            byte[] fileContents = Encoding.UTF8.GetBytes(sourceStream.ReadToEnd());
-            sourceStream.Close();
-            long l= fileContents.Length;
+            WebResponse sizeResponse = request.GetResponse();
+            long l= sizeResponse.ContentLength;
+            sizeResponse.Close();
 
             // Download
+            request = (FtpWebRequest)WebRequest.Create(url);
+            request.Credentials = credentials;
             request.Method = WebRequestMethods.Ftp.DownloadFile;
             request.UseBinary = true;
             request.KeepAlive = true;
