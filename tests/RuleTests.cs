@@ -38,6 +38,10 @@ public class RuleTests
         new PolylineL(new double[] { 5, 35, 35 }, new double[] { 95, 95, 65 }, 0.1).GetPointsAtGrid(corner, cell, ref kX, ref kY);
         Assert.Equal(new[] { 0, 1, 2, 3, 3, 3, 3 }, kX);
         Assert.Equal(new[] { 0, 0, 0, 0, 1, 2, 3 }, kY);
+        // a later segment one grid step long keeps its end cell
+        new PolylineL(new double[] { 5, 35, 35 }, new double[] { 95, 95, 85 }, 0.1).GetPointsAtGrid(corner, cell, ref kX, ref kY);
+        Assert.Equal(new[] { 0, 1, 2, 3, 3 }, kX);
+        Assert.Equal(new[] { 0, 0, 0, 0, 1 }, kY);
         // a polyline inside one cell gives that cell
         new PolylineL(new double[] { 25, 26 }, new double[] { 75, 74 }, 0.1).GetPointsAtGrid(corner, cell, ref kX, ref kY);
         Assert.Equal(new[] { 2 }, kX);
